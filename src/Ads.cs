@@ -49,6 +49,7 @@ public class Ads : MonoBehaviour
 
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
+		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 5000);
 		if (Application.loadedLevel == 0) {
 			ShowMessage.msg.showMsg ("Get 5000 Coins!");
 			Store.storeScript.UpdateStore();
