@@ -1,5 +1,6 @@
 // The host's part of the engine: builds the scene, runs Start and the networks' first answers,
-// then a frame for each argument, calling the Ads methods named there as the game's buttons would.
+// then a frame for each argument, calling the Ads methods named there as the game's buttons would
+// (closeVideo: the player closes a playing rewarded video).
 // dotnet run -- [level] call[,call...] ...
 using System;
 using System.Linq;
@@ -19,6 +20,12 @@ MonoBehaviour.RunFrame (null);
 foreach (string arg in args.Skip (hasLevel ? 1 : 0)) {
 	MonoBehaviour.RunFrame (() => {
 		foreach (string call in arg.Split (',')) {
+			// The player's close button on a rewarded video that is still playing.
+			if (call == "closeVideo") {
+				GoogleMobileAds.Api.RewardBasedVideoAd.Instance.Close ();
+				Console.WriteLine (call);
+				continue;
+			}
 			string[] parts = call.Split (':');
 			var method = typeof (Ads).GetMethod (parts[0]);
 			if (method == null) {

@@ -22,6 +22,7 @@ public class Ads : MonoBehaviour
 	static InterstitialAd interstitial2;
     static InterstitialAd interstitial0;
 	public static bool bFirst = true;
+	bool rewarded;
 
 	public static int showAdsCount = 0;
 
@@ -41,21 +42,31 @@ public class Ads : MonoBehaviour
 	{
         rewardBasedVideo = RewardBasedVideoAd.Instance;
 		// The handler attaches to the shared Instance on every call, so this method should run
-		// once; each extra call adds another close handler.
+		// once; each extra call adds another close and reward handler.
 		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 		AdRequest request = new AdRequest.Builder().Build();
 		rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_UNIT_ID");
 	}
 
+	public void HandleRewardBasedVideoRewarded (object sender, EventArgs args)
+	{
+		rewarded = true;
+	}
+
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
-		PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 5000);
-		if (Application.loadedLevel == 0) {
-			ShowMessage.msg.showMsg ("Get 5000 Coins!");
-			Store.storeScript.UpdateStore();
-		} else {
-			ShowMessage.msg.showMsg ("Get 5000 Coins!");
-			PlayUI.playUIScript.updatePlayData ();
+		// The coins go only to a video watched to its end; one closed early earns nothing.
+		if (rewarded) {
+			rewarded = false;
+			PlayerPrefs.SetInt ("Coins", PlayerPrefs.GetInt ("Coins") + 5000);
+			if (Application.loadedLevel == 0) {
+				ShowMessage.msg.showMsg ("Get 5000 Coins!");
+				Store.storeScript.UpdateStore();
+			} else {
+				ShowMessage.msg.showMsg ("Get 5000 Coins!");
+				PlayUI.playUIScript.updatePlayData ();
+			}
 		}
 		// Reloads after each close so the next ShowAdMobRewardVideo has a video ready.
 		AdRequest request = new AdRequest.Builder().Build();

@@ -79,7 +79,9 @@ namespace GoogleMobileAds.Api
 	{
 		public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd ();
 		bool loaded;
+		bool playing;
 		public event EventHandler<EventArgs> OnAdClosed;
+		public event EventHandler<EventArgs> OnAdRewarded;
 
 		public void LoadAd (AdRequest request, string adUnitId)
 		{
@@ -91,15 +93,27 @@ namespace GoogleMobileAds.Api
 			return loaded;
 		}
 
-		// The player closes the video in the next frame.
+		// The video plays to its end in the next frame, earns the reward, and the player closes it.
 		public void Show ()
 		{
 			loaded = false;
+			playing = true;
 			Debug.Log ("AdMob rewarded video shown");
 			MonoBehaviour.NextFrame (() => {
+				if (playing && OnAdRewarded != null)
+					OnAdRewarded (this, EventArgs.Empty);
+				Close ();
+			});
+		}
+
+		// The player's close button; before the end it closes the video with no reward.
+		public void Close ()
+		{
+			if (playing) {
+				playing = false;
 				if (OnAdClosed != null)
 					OnAdClosed (this, EventArgs.Empty);
-			});
+			}
 		}
 	}
 }

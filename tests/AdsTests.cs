@@ -74,5 +74,6 @@ public class AdsTests
 		Assert.Equal (Started + v + "ShowAdMobRewardVideo -> False\nGet 5000 Coins!\nCoins: 5000\nShowAdMobRewardVideo -> False\n" + v + "Get 5000 Coins!\nCoins: 10000\n",
 			Run ("1 ShowAdMobRewardVideo,ShowAdMobRewardVideo ShowAdMobRewardVideo ShowAdMobRewardVideo"));
 		Assert.Equal (Started + v + "Get 5000 Coins!\nStore coins: 5000\n", Run ("0 ShowAdMobRewardVideo"));
+		Assert.Equal (Started + v + "closeVideo\n" + v + "Get 5000 Coins!\nCoins: 5000\n", Run ("1 ShowAdMobRewardVideo,closeVideo ShowAdMobRewardVideo"));
 	}
 }
