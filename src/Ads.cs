@@ -100,15 +100,19 @@ public class Ads : MonoBehaviour
 
 	public void loadAdMobInterstitial ()
 	{
+        if (interstitial != null)
+            interstitial.Destroy ();
         interstitial = new InterstitialAd(INTERSID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
-        // Each reload creates a new InterstitialAd, and each one gets this handler.
+        // Each reload creates a new InterstitialAd with this handler; the one it replaces is destroyed.
         interstitial.OnAdLoaded += HandleInterstitialLoaded2;
 	}
 
 	public void loadAdMobInterstitial2 ()
 	{
+		if (interstitial2 != null)
+			interstitial2.Destroy ();
         interstitial2 = new InterstitialAd (INTERSID);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial2.LoadAd (request);
@@ -167,6 +171,8 @@ public class Ads : MonoBehaviour
                     // Both networks are recached whenever no AdMob slot was ready, whichever one
                     // showed.
                     Chartboost.cacheInterstitial(CBLocation.Default);
+                    if (interstitial0 != null)
+                        interstitial0.Destroy();
                     interstitial0 = new InterstitialAd(INTERSID);
                     AdRequest request = new AdRequest.Builder().Build();
                     interstitial0.LoadAd(request);
@@ -290,6 +296,8 @@ public class Ads : MonoBehaviour
                     loadAdMobInterstitial();
                     return true;
                 }else{
+                    if (interstitial0 != null)
+                        interstitial0.Destroy();
                     interstitial0 = new InterstitialAd(INTERSID);
                     AdRequest request = new AdRequest.Builder().Build();
                     interstitial0.LoadAd(request);

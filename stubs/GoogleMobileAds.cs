@@ -73,6 +73,13 @@ namespace GoogleMobileAds.Api
 			loaded = false;
 			Debug.Log ("AdMob interstitial shown");
 		}
+
+		// Releases the ad: it is never shown and its handlers are dropped.
+		public void Destroy ()
+		{
+			loaded = false;
+			OnAdLoaded = null;
+		}
 	}
 
 	public class RewardBasedVideoAd
