@@ -74,10 +74,9 @@ namespace GoogleMobileAds.Api
 			Debug.Log ("AdMob interstitial shown");
 		}
 
-		// Releases the ad: it is never shown and its handlers are dropped.
+		// Releases the ad: its handlers are dropped, so a load that lands later calls none.
 		public void Destroy ()
 		{
-			loaded = false;
 			OnAdLoaded = null;
 		}
 	}
