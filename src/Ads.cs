@@ -88,8 +88,7 @@ public class Ads : MonoBehaviour
 	{
 		try {
 
-			string unitId = BANNERID;
-            _bannerView = new BannerView(unitId, AdSize.Banner, AdPosition.Bottom);
+            _bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ().Build ();
 			// Load the banner with the request.
 			_bannerView.LoadAd (request);
