@@ -46,7 +46,7 @@ public class Ads : MonoBehaviour
 		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 		AdRequest request = new AdRequest.Builder().Build();
-		rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_UNIT_ID");
+		rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
 	}
 
 	public void HandleRewardBasedVideoRewarded (object sender, EventArgs args)
@@ -70,7 +70,7 @@ public class Ads : MonoBehaviour
 		}
 		// Reloads after each close so the next ShowAdMobRewardVideo has a video ready.
 		AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARD_UNIT_ID");
+        rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
 	}
 
 	public bool ShowAdMobRewardVideo ()
